@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace SpiritOfSirocco
 {
-    [BepInPlugin("dratania.spiritofsirocco", "Spirit of Sirocco", "1.0.0")]
+    [BepInPlugin(GUID, NAME, VERSION)]
     public class SpiritOfSiroccoPlugin : BaseUnityPlugin
     {
         public const string GUID = "dratania.spiritofsirocco";
