@@ -37,8 +37,7 @@ namespace SpiritOfSirocco
             [HarmonyPrefix]
             public static bool Prefix(StatusEffect _statusEffect, float _buildUp, Character _dealerChar, Character ___m_character)
             {
-                bool isValid = checkIfValid(___m_character, _statusEffect);
-                return isValid;
+                return checkIfValid(___m_character, _statusEffect);
             }
         }
         
@@ -49,8 +48,7 @@ namespace SpiritOfSirocco
             [HarmonyPrefix]
             public static bool Prefix(StatusEffect _statusEffect, Character _dealer, string[] _loadData, Character ___m_character)
             {
-                bool isValid = checkIfValid(___m_character, _statusEffect);
-                return isValid;
+                return checkIfValid(___m_character, _statusEffect);
             }
         }
         
