@@ -66,10 +66,10 @@ namespace SpiritOfSirocco
                 GameObject gameObject = character.gameObject;
                 if (gameObject != null)
                 {
-                    CharacterInventory component = gameObject.GetComponent<CharacterInventory>();
-                    if (component != null)
+                    CharacterInventory inventory = gameObject.GetComponent<CharacterInventory>();
+                    if (inventory != null)
                     {
-                        CharacterEquipment equipment = component.Equipment;
+                        CharacterEquipment equipment = inventory.Equipment;
                         if (equipment != null)
                         {
                             EquipmentSlot[] equipmentSlots = equipment.EquipmentSlots;
