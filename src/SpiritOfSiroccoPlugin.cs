@@ -61,7 +61,7 @@ namespace SpiritOfSirocco
         {
             if (character.IsLocalPlayer && character.Initialized &&
                 statuseffect.IsMalusEffect &&
-                ((statuseffect.m_purgeable || (statuseffect.name == "Life Drain" && ConfigElements.includeImmunityToLifeDrain.Value))))
+                (statuseffect.m_purgeable || (statuseffect.name == "Life Drain" && ConfigElements.includeImmunityToLifeDrain.Value)))
             {
                 GameObject gameObject = character.gameObject;
                 if (gameObject != null)
@@ -76,7 +76,7 @@ namespace SpiritOfSirocco
                             if (equipmentSlots != null && equipmentSlots.Length > 2)
                             {
                                 EquipmentSlot equipmentSlot = equipmentSlots[1];
-                                if (equipmentSlots[1] != null)
+                                if (equipmentSlot != null)
                                 {
                                     Armor armor = (Armor)equipmentSlot.EquippedItem;
                                     if (armor != null)
